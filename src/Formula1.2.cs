@@ -12,7 +12,7 @@ namespace security
 {
     public partial class Formula1 : Form
     {
-        private void lstPacketInfo_SelectedIndexChanged()
+        private void lstPacketInfo_SelectedIndexChanged(object sender, EventArgs e)
         {
             StringBuilder completebuilder = new StringBuilder();
 
@@ -38,7 +38,7 @@ namespace security
 
                     string ConnectwiplInfo = @"http://whois.com/whois/" + destip;
 
-                    string[] whois_response = wc.DownloadString(ConnectwiplInfo).Split("\n");
+                    string[] whois_response = wc.DownloadString(ConnectwiplInfo).Split('\n');
 
                     completebuilder.Append($" {destip} ");
 
@@ -336,7 +336,7 @@ namespace security
 
             foreach (var line in lines)
             {
-                var tname = line.Split("\\").Last().Trim().ToLower();
+                var tname = line.Split('\\').Last().Trim().ToLower();
 
                 if (tname == "") continue;
                 tlines.Add(tname);
@@ -358,7 +358,7 @@ namespace security
             var now_lines = clipboardText.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
             foreach (var now_line in now_lines)
             {
-                var name = now_line.Split("\\").Last().Trim();
+                var name = now_line.Split('\\').Last().Trim();
                 if (name == "") continue;
 
                 // Black means the name is already in the baseline and red means it is new. The
@@ -405,15 +405,6 @@ namespace security
                 // Restores the default color so later typed text is not colored.
                 loginpage_dllcheck_richTextBox5.SelectionColor = loginpage_dllcheck_richTextBox5.ForeColor;
             }));
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

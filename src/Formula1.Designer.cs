@@ -509,7 +509,6 @@ namespace security
             // 
             querytextBox.Location = new Point(219, 167);
             querytextBox.Name = "querytextBox";
-            querytextBox.PlaceholderText = "Query";
             querytextBox.Size = new Size(210, 23);
             querytextBox.TabIndex = 28;
             // 
@@ -695,7 +694,6 @@ namespace security
             // 
             cellltextBox11.Location = new Point(395, 3);
             cellltextBox11.Name = "cellltextBox11";
-            cellltextBox11.PlaceholderText = "cell number";
             cellltextBox11.Size = new Size(100, 23);
             cellltextBox11.TabIndex = 4;
             // 
@@ -703,7 +701,6 @@ namespace security
             // 
             emailtxt.Location = new Point(289, 3);
             emailtxt.Name = "emailtxt";
-            emailtxt.PlaceholderText = "email";
             emailtxt.Size = new Size(100, 23);
             emailtxt.TabIndex = 3;
             // 

@@ -384,7 +384,7 @@ namespace security
         /// </summary>
         private void EnableScreen_Click(object sender, EventArgs e)
         {
-            SetWindowDisplayAffinity(IntPtr.Parse(textBox2.Text), 0);
+            SetWindowDisplayAffinity(new IntPtr(long.Parse(textBox2.Text)), 0);
         }
 
         /// <summary>
@@ -392,7 +392,7 @@ namespace security
         /// </summary>
         private void DisableScreen_Click(object sender, EventArgs e)
         {
-            SetWindowDisplayAffinity(IntPtr.Parse(textBox2.Text), 1);
+            SetWindowDisplayAffinity(new IntPtr(long.Parse(textBox2.Text)), 1);
         }
 
         /// <summary>
@@ -963,8 +963,8 @@ namespace security
             }
         }
         /// <summary>
-        /// receivedbytelist runs parallel to lstPacketInfo items, so the bytes at index i belong to
-        /// line i. Both are cleared together past 12000.
+        /// receivedbytelist and packetcnt run parallel to lstPacketInfo items, so the bytes and the
+        /// repeat count at index i belong to line i. All are cleared together past 12000.
         /// </summary>
         private void AppendPacketInfo(string info,byte [] receivedbytes)
         {
@@ -976,8 +976,16 @@ namespace security
                 }
                 else
                 {
+                    // 같은 줄이 이미 있으면 packetcnt 만 올린다 (sourcecnt 와 같은 방식)
+                    int findindex = lstPacketInfo.Items.IndexOf(info);
+                    if (findindex != -1)
+                    {
+                        packetcnt[findindex] = packetcnt[findindex] + 1;
+                        return;
+                    }
                     lstPacketInfo.Items.Add(info);
                     receivedbytelist.Add(receivedbytes);
+                    packetcnt.Add(0);
                     // 마지막 항목이 보이도록 스크롤 (선택 사항)
                     lstPacketInfo.TopIndex = lstPacketInfo.Items.Count - 1;
                     // 너무 많은 항목이 쌓이지 않도록 전체 항목 삭제 (선택 사항)
@@ -985,6 +993,7 @@ namespace security
                     {
                         lstPacketInfo.Items.Clear();
                         receivedbytelist.Clear(); // List.Clear(): 모든 요소 제거
+                        packetcnt.Clear();
                     }
                 }
             }
@@ -1000,13 +1009,13 @@ namespace security
         private void button18_Click(object sender, EventArgs e)
         {
             //textBox2.Text is hwnd key number , 5 is active
-            ShowWindow(IntPtr.Parse(textBox2.Text), 5);
+            ShowWindow(new IntPtr(long.Parse(textBox2.Text)), 5);
         }
 
         private void button19_Click(object sender, EventArgs e)
         {
             //textBox2.Text is hwnd key number , 0 is hide
-            ShowWindow(IntPtr.Parse(textBox2.Text), 0);
+            ShowWindow(new IntPtr(long.Parse(textBox2.Text)), 0);
         }
 
         private void button20_Click(object sender, EventArgs e)

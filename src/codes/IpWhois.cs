@@ -200,7 +200,7 @@ namespace security.codes
 
                     using (NetworkStream stream = client.GetStream())
                     using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
-                    using (StreamWriter writer = new StreamWriter(stream, Encoding.UTF8))
+                    using (StreamWriter writer = new StreamWriter(stream, new UTF8Encoding(false))) // BOM 없이: 서버는 질의 앞의 BOM 을 읽지 못한다
                     {
                         // WriteLine ends the query with a line terminator, which the server needs
                         // before it replies.
