@@ -6,8 +6,8 @@ cd "$(dirname "$0")"
 here=$PWD
 mode=${1:-test}
 dotnet build tests/security.Tests.csproj -c Release -nologo -v q
-state=$(mktemp -d)
-export PATH="$here/stubs/bin:$PATH" NETSH_RULES="$state/netsh-rules.json" XDG_OPEN_LOG="$state/xdg-open.log"
+state=/tmp/security-run-$$; mkdir -p "$state"
+export PATH="$here/stubs/bin:$PATH" NETSH_RULES="$state/netsh-rules.json" XDG_OPEN_LOG="$state/xdg-open.log" TMPDIR="$state"
 # the web stand-in: on the port of App.config, and whois.com through it as the HTTP proxy
 port=$(sed -n 's|.*"adserver" value="http://127.0.0.1:\([0-9]*\)/.*|\1|p' src/App.config)
 python3 stubs/web.py "$port" & web=$!
