@@ -15,10 +15,10 @@ namespace security
         private const uint MicrosoftSignedOnly = 1;
         private const uint PROCESS_DEP_ENABLE = 1;
 
-        [DllImport("kernel32.dll", SetLastError = true)]
+        [DllImport("kernel32", SetLastError = true)]
         private static extern bool SetProcessMitigationPolicy(int policy, ref uint buffer, int length);
 
-        [DllImport("kernel32.dll", SetLastError = true)]
+        [DllImport("kernel32", SetLastError = true)]
         private static extern bool SetProcessDEPPolicy(uint flags);
 
         private readonly Formula1 form;
