@@ -11,7 +11,7 @@ export PATH="$here/stubs/bin:$PATH" NETSH_RULES="$state/netsh-rules.json" XDG_OP
 # the web stand-in: on the port of App.config, and whois.com through it as the HTTP proxy
 port=$(sed -n 's|.*"adserver" value="http://127.0.0.1:\([0-9]*\)/.*|\1|p' src/App.config)
 python3 stubs/web.py "$port" & web=$!
-trap 'kill $web 2>/dev/null; rm -rf "$state"' EXIT
+trap 'kill $web 2>/dev/null || true; rm -rf "$state"' EXIT
 export http_proxy="http://127.0.0.1:$port"
 xvfb=(); [ -n "${DISPLAY:-}" ] || xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")
 if [ "$mode" = start ]; then
