@@ -379,12 +379,19 @@ namespace security
         }
 
         /// <summary>
-        /// textBox2 must hold the window handle as a decimal number, and IntPtr.Parse throws on
-        /// anything else. Affinity 0 lets the window be captured again.
+        /// textBox2 must hold the window handle as a decimal number; anything else is logged.
+        /// Affinity 0 lets the window be captured again.
         /// </summary>
         private void EnableScreen_Click(object sender, EventArgs e)
         {
-            SetWindowDisplayAffinity(new IntPtr(long.Parse(textBox2.Text)), 0);
+            try
+            {
+                SetWindowDisplayAffinity(new IntPtr(long.Parse(textBox2.Text)), 0);
+            }
+            catch (Exception ex)
+            {
+                errorlogHWND(ex.ToString());
+            }
         }
 
         /// <summary>
@@ -392,7 +399,14 @@ namespace security
         /// </summary>
         private void DisableScreen_Click(object sender, EventArgs e)
         {
-            SetWindowDisplayAffinity(new IntPtr(long.Parse(textBox2.Text)), 1);
+            try
+            {
+                SetWindowDisplayAffinity(new IntPtr(long.Parse(textBox2.Text)), 1);
+            }
+            catch (Exception ex)
+            {
+                errorlogHWND(ex.ToString());
+            }
         }
 
         /// <summary>

@@ -122,7 +122,7 @@ namespace security.Tests
             using (Ui ui = new Ui())
             {
                 int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                ((System.Threading.Tasks.Task)ui.Form.BlockPortInFirewall("in", "TCP", 1)).Wait();
+                ui.Form.BlockPortInFirewall("in", "TCP", 1).Wait();
                 ui.Form.BlockPortInFirewall("in", "TCP", 1).Wait();
                 string rules = NetshRules();
                 Assert.Single(rules.Split('\n').Where(l => l.StartsWith("Rule Name:") && l.EndsWith("Block TCP Port 1")));

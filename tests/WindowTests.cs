@@ -30,7 +30,8 @@ namespace security.Tests
                 ui.Click("DisableScreen_Click");
                 ui.Click("EnableScreen_Click");
                 ui.Get<TextBox>("textBox2").Text = "not a handle";
-                Assert.Throws<FormatException>(() => ui.Click("EnableScreen_Click"));
+                ui.Click("EnableScreen_Click");
+                Assert.Contains("FormatException", ui.Log("HWND_richTextBox7"));
             }
         }
 
