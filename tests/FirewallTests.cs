@@ -84,10 +84,11 @@ namespace security.Tests
                 ui.Click("wfkeepdelminutestbutton27_Click");
                 Timer timer = ui.Get<Timer>("wfkeepdeltimer");
                 Assert.Equal(120000, timer.Interval);
-                typeof(Timer).GetMethod("OnTick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(timer, new object[] { System.EventArgs.Empty });
+                System.Action tick = () => typeof(Timer).GetMethod("OnTick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(timer, new object[] { System.EventArgs.Empty });
+                tick();
                 Assert.DoesNotContain("test again", ProcessTests.NetshRules());
                 AddRule("test again", "in");
-                typeof(Timer).GetMethod("OnTick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(timer, new object[] { System.EventArgs.Empty });
+                tick();
                 Assert.DoesNotContain("test again", ProcessTests.NetshRules());
                 Assert.Equal(new[] { "test again" }, ui.Get<CheckedListBox>("wfshowcheckedListBox1").Items.Cast<string>());
                 ui.Click("wfkeepdelminutestbutton27_Click");
