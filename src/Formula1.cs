@@ -553,8 +553,6 @@ namespace security
                     break;
                 }
             }
-            // 관리자 권한이 있는 경우 0.0.0.0 또는 특정 IP 사용 가능
-            txtLocalIP.Text = "255.255.255.255";
             rawcapture();
         }
         /// <summary>

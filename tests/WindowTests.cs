@@ -66,6 +66,7 @@ namespace security.Tests
                 int port = ((IPEndPoint)receiver.Client.LocalEndPoint).Port, from = ((IPEndPoint)sender.Client.LocalEndPoint).Port;
                 ui.Click("button17_Click");
                 Assert.True(ui.Get<bool>("bContinueReceiving"));
+                Assert.Equal(ui.Get<Label>("realipaddrtxt").Text, ui.Get<TextBox>("txtLocalIP").Text);
                 Ui.Pump(200);
                 sender.Send(new byte[] { 1, 2, 3 }, 3, new IPEndPoint(IPAddress.Loopback, port));
                 ListBox packets = ui.Get<ListBox>("lstPacketInfo");

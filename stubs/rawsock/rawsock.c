@@ -1,9 +1,12 @@
 /* Stand-in for Winsock's raw capture (SIO_RCVALL) on Linux, loaded with LD_PRELOAD.
  * socket(AF_INET, SOCK_RAW, IPPROTO_IP) becomes a packet socket that receives every IPv4 packet
- * from its IP header on; bind and the SIO_RCVALL ioctl on it are accepted. */
+ * from its IP header on; bind takes, as Winsock's does, only an address of this machine, and the
+ * SIO_RCVALL ioctl on it is accepted. */
 #define _GNU_SOURCE
 #include <arpa/inet.h>
 #include <dlfcn.h>
+#include <errno.h>
+#include <ifaddrs.h>
 #include <linux/if_ether.h>
 #include <stdarg.h>
 #include <sys/socket.h>
@@ -33,8 +36,21 @@ int bind(int fd, const struct sockaddr *address, socklen_t length)
     static int (*real)(int, const struct sockaddr *, socklen_t);
     if (!real)
         real = dlsym(RTLD_NEXT, "bind");
-    if (fd >= 0 && fd < MAX_FD && capture[fd])
-        return 0;
+    if (fd >= 0 && fd < MAX_FD && capture[fd]) {
+        struct ifaddrs *list, *each;
+        int found = 0;
+        if (getifaddrs(&list) != 0)
+            return -1;
+        for (each = list; each; each = each->ifa_next)
+            if (each->ifa_addr && each->ifa_addr->sa_family == AF_INET &&
+                ((struct sockaddr_in *)each->ifa_addr)->sin_addr.s_addr == ((const struct sockaddr_in *)address)->sin_addr.s_addr)
+                found = 1;
+        freeifaddrs(list);
+        if (found)
+            return 0;
+        errno = EADDRNOTAVAIL;
+        return -1;
+    }
     return real(fd, address, length);
 }
 
