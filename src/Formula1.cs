@@ -91,11 +91,17 @@ namespace security
                     // Entries therefore have to be lowercase full paths.
                     processfilename = process.MainModule?.FileName.ToLower();
 
-                    // The parent is opened before the allow check. If the parent has exited or
-                    // cannot be opened, the exception goes to the outer catch, so that start is
-                    // only logged and never checked.
-                    Process Parentprocess = Process.GetProcessById(parentprocessid);
-                    parentfilename = Parentprocess.MainModule?.FileName.ToLower();
+                    // The parent is opened before the allow check. A parent that has exited or
+                    // cannot be opened is recorded by its id, and the start is still checked.
+                    try
+                    {
+                        Process Parentprocess = Process.GetProcessById(parentprocessid);
+                        parentfilename = Parentprocess.MainModule?.FileName.ToLower();
+                    }
+                    catch (Exception)
+                    {
+                        parentfilename = "ParentPID : " + parentprocessid.ToString();
+                    }
 
                     if (blockingprocessbool ==true)
                     {
@@ -310,11 +316,11 @@ namespace security
                         //     TCP    [::]:135             [::]:0              LISTENING       567
                         //     UDP    0.0.0.0:5000         *:*                                 890
                         // 패턴: Protocol Local_Address Remote_Address State/None PID/None
-                        Regex regex = new Regex(@"^(?<Protocol>\w+)\s+(?<LocalAddress>[\d\.]+):(?<LocalPort>\d+)\s+(?<RemoteAddress>[\d\.]+):(?<RemotePort>\d+|\*)\s*(?<State>\w+)?\s+(?<ProcessId>\d+)$");
+                        Regex regex = new Regex(@"^(?<Protocol>\w+)\s+(?<LocalAddress>[\d\.]+):(?<LocalPort>\d+)\s+(?<RemoteAddress>[\d\.]+|\*):(?<RemotePort>\d+|\*)\s*(?<State>\w+)?\s+(?<ProcessId>\d+)$");
 
-                        // The address groups accept only digits and dots, and only the remote port
-                        // may be '*'. Bracketed IPv6 lines and lines with a '*' remote address
-                        // never match and are left out of the results.
+                        // The address groups accept only digits and dots, and the remote address
+                        // and port may be '*' (UDP). Bracketed IPv6 lines never match and are left
+                        // out of the results.
                         Match match = regex.Match(line);
 
                         if (match.Success)

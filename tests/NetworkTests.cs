@@ -36,6 +36,7 @@ namespace security.Tests
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
+            using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             using (Ui ui = new Ui())
             {
                 int port = ((IPEndPoint)listener.LocalEndpoint).Port, pid = Process.GetCurrentProcess().Id;
@@ -44,6 +45,7 @@ namespace security.Tests
 
                 ui.Click("netanalyse_Click");
                 Assert.Contains($"protocol=TCP local_addr=127.0.0.1 local_port={port} remote_addr=0.0.0.0 remote_port=0 state=LISTENING pid={pid} process_name=", ui.Log("network_richTextBox7"));
+                Assert.Contains($"protocol=UDP local_addr=127.0.0.1 local_port={((IPEndPoint)udp.Client.LocalEndPoint).Port} remote_addr=* remote_port=0 pid={pid} process_name=", ui.Log("network_richTextBox7"));
                 Assert.Matches(@"matched lines : [1-9]", ui.Log("network_richTextBox7"));
 
                 ui.Get<TextBox>("textBox4").Text = "(?<protocol>\\S+";

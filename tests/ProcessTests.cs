@@ -42,6 +42,13 @@ namespace security.Tests
                     Ui.Pump(500);
                     Assert.False(survivor.HasExited);
                     Assert.DoesNotContain(allowed, ui.Get<CheckedListBox>("blockcheckedListBox").Items.Cast<string>());
+
+                    // a parent gone before the check still leaves its child checked and killed
+                    string orphan = SleepCopy("orphan");
+                    Process parent = Process.Start(new ProcessStartInfo("sh", $"-c '{orphan} 30 & echo $!; sleep 0.09'") { UseShellExecute = false, RedirectStandardOutput = true });
+                    int child = int.Parse(parent.StandardOutput.ReadLine());
+                    Assert.True(Ui.WaitFor(() => !File.Exists($"/proc/{child}/stat") || File.ReadAllText($"/proc/{child}/stat").Contains(") Z ")));
+                    Assert.Contains($"ParentPID : {parent.Id}", ui.Get<CheckedListBox>("parentpidcheckedListBox").Items.Cast<string>());
                 }
                 finally
                 {
@@ -62,6 +69,7 @@ namespace security.Tests
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
+            UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
             try
             {
                 int port = ((IPEndPoint)listener.LocalEndpoint).Port, pid = Process.GetCurrentProcess().Id;
@@ -73,6 +81,7 @@ namespace security.Tests
                     Assert.Contains($"프로세스 ID: {pid}", log);
                     Assert.Contains($"소유자 사용자: {Environment.UserName}", log);
                     Assert.Contains($"TCP 127.0.0.1:{port} 0.0.0.0:0 LISTENING {pid}", log);
+                    Assert.Contains($"UDP 127.0.0.1:{((IPEndPoint)udp.Client.LocalEndPoint).Port} *:0  {pid}", log);
                     // a pid with no process throws to the caller
                     Assert.ThrowsAny<ArgumentException>(() => ui.Call("processinformation", int.MaxValue));
                 }
@@ -83,6 +92,7 @@ namespace security.Tests
             finally
             {
                 listener.Stop();
+                udp.Close();
             }
         }
 
