@@ -84,11 +84,6 @@ namespace security
                             completebuilder.Append($"{row.Replace(":", " _ ").Replace(" ", "")}");  
                             completebuilder.Append(" ");
                         }
-                        if (row.Contains("Country"))
-                        {
-                            completebuilder.Append($"{row.Replace(":", " _ ").Replace(" ", "")}"); 
-                            completebuilder.Append(" ");
-                        }
                     }
                     completebuilder.Append(" \r\n");
                     completebuilder.Append("received bytes to hex ---- \r\n");
@@ -117,8 +112,9 @@ namespace security
 
                 // The image is the largest square whose pixels fit in the bytes. Integer division
                 // comes first. With 100 bytes, 100/3 = 33, sqrt ≈ 5.74, so the image is 5x5 and
-                // uses 75 bytes. The last 25 bytes are not drawn.
-                int imageSize = (int)Math.Floor(Math.Sqrt(bytes.Length / 3));
+                // uses 75 bytes. The last 25 bytes are not drawn. Fewer than 3 bytes give a 1x1
+                // image with no pixel set.
+                int imageSize = Math.Max(1, (int)Math.Floor(Math.Sqrt(bytes.Length / 3)));
 
                 // 빈 비트맵 생성
                 tempBitmap = new Bitmap(imageSize, imageSize);
@@ -155,6 +151,7 @@ namespace security
                 // 이미지 설정
                 this.Invoke(new System.Windows.Forms.MethodInvoker(delegate ()
                 {
+                    pictureBox1.Image?.Dispose();
                     pictureBox1.Image = tempBitmap;
                 }));
 
@@ -281,6 +278,9 @@ namespace security
 
         private void ScanForHookLibraries()
         {
+            // The previous scan's finds are released, so the list holds this scan's alone.
+            suspiciousProcesses.ForEach(p => p.Dispose());
+            suspiciousProcesses.Clear();
             foreach (Process process in Process.GetProcesses())
             {
                 try
@@ -296,7 +296,9 @@ namespace security
                         string modName = module.ModuleName.ToLower();
 
                         // The module name is lowercased first, so the checks are case-insensitive.
-                        if (modName.Contains("hook") || modName.Contains("user32") || modName.Contains("mouse"))
+                        // The real user32.dll, which every windowed process loads, is not flagged;
+                        // a name that only contains it is.
+                        if (modName.Contains("hook") || (modName.Contains("user32") && modName != "user32.dll") || modName.Contains("mouse"))
                         {
                             errorlogHWND($"[!] 의심 모듈 발견: {modName} (PID: {process.Id}, 이름: {process.ProcessName})");
                             suspiciousProcesses.Add(process);

@@ -228,8 +228,8 @@ namespace security
             // WMI GetOwner fills argList: index 0 gets the user and index 1 the domain. A return
             // of 0 means success, and only the user part is returned.
             string query = "Select * From Win32_Process Where ProcessID = " + processId;
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
-            ManagementObjectCollection processList = searcher.Get();
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
+            using ManagementObjectCollection processList = searcher.Get();
 
             foreach (ManagementObject obj in processList)
             {

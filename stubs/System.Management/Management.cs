@@ -55,7 +55,8 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    // Nothing native is held here, so Dispose has nothing to release.
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> items;
 
@@ -67,9 +68,13 @@ namespace System.Management
         public int Count => items.Count;
 
         public IEnumerator GetEnumerator() => items.GetEnumerator();
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string query;
 
@@ -97,6 +102,10 @@ namespace System.Management
                 }
             }
             return new ManagementObjectCollection(found);
+        }
+
+        public void Dispose()
+        {
         }
     }
 
