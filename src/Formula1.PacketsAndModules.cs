@@ -18,7 +18,7 @@ namespace security
 
             // Whois Web-client
             WebClient wc = new WebClient();
-            string comkor = "";
+            string receivedhex = "";
 
             try
             {
@@ -27,18 +27,18 @@ namespace security
                 {
                     // receivedbytelist must stay index-aligned with lstPacketInfo.Items. Both are
                     // cleared together in flushlistbutton28_Click.
-                    comkor = BytesToHexString(receivedbytelist[selectedIndex]);
+                    receivedhex = BytesToHexString(receivedbytelist[selectedIndex]);
                     // Item text is expected as "[tag] source:port > dest:port". Source is the part
                     // before the first ':' and after the first ']', so a tag containing ':' breaks
                     // it. Dest is the part after '>' and before the next ':'.
-                    string sourceip = lstPacketInfo.SelectedItem.ToString().Split(':')[0].ToString().Split(']')[1].Trim();
-                    string destip = lstPacketInfo.SelectedItem.ToString().Split('>')[1].ToString().Split(':')[0].Trim();
+                    string sourceip = lstPacketInfo.SelectedItem.ToString().Split(':')[0].Split(']')[1].Trim();
+                    string destip = lstPacketInfo.SelectedItem.ToString().Split('>')[1].Split(':')[0].Trim();
 
                     completebuilder.Append($" ip : {sourceip} destip : {destip} \r\n");
 
-                    string ConnectwiplInfo = @"http://whois.com/whois/" + destip;
+                    string whoisurl = @"http://whois.com/whois/" + destip;
 
-                    string[] whois_response = wc.DownloadString(ConnectwiplInfo).Split('\n');
+                    string[] whois_response = wc.DownloadString(whoisurl).Split('\n');
 
                     completebuilder.Append($" {destip} ");
 
@@ -50,44 +50,44 @@ namespace security
                         {
                             // Turns "Country:   AA" into "Country _    AA" and then drops every
                             // space, leaving "Country_AA".
-                            completebuilder.Append($"{row.Replace(":", " _ ").Replace(" ", "")}");  
+                            completebuilder.Append(row.Replace(":", " _ ").Replace(" ", ""));  
                             completebuilder.Append(" ");
                         }
 
                         if (row.Contains("Organization"))
                         {
-                            completebuilder.Append($"{row.Replace(":", " _ ").Replace(" ", "")}");  
+                            completebuilder.Append(row.Replace(":", " _ ").Replace(" ", ""));  
                             completebuilder.Append(" ");
                         }
                         if (row.Contains("OrgName"))
                         {
-                            completebuilder.Append($"{row.Replace(":", " _ ").Replace(" ", "")}");  
+                            completebuilder.Append(row.Replace(":", " _ ").Replace(" ", ""));  
                             completebuilder.Append(" ");
                         }
                         if (row.Contains("Address"))
                         {
-                            completebuilder.Append($"{row.Replace(":", " _ ").Replace(" ", "")}");  
+                            completebuilder.Append(row.Replace(":", " _ ").Replace(" ", ""));  
                             completebuilder.Append(" ");
                         }
                         if (row.Contains("City"))
                         {
-                            completebuilder.Append($"{row.Replace(":", " _ ").Replace(" ", "")}");  
+                            completebuilder.Append(row.Replace(":", " _ ").Replace(" ", ""));  
                             completebuilder.Append(" ");
                         }
                         if (row.Contains("StateProv"))
                         {
-                            completebuilder.Append($"{row.Replace(":", " _ ").Replace(" ", "")}");  
+                            completebuilder.Append(row.Replace(":", " _ ").Replace(" ", ""));  
                             completebuilder.Append(" ");
                         }
                         if (row.Contains("PostalCode"))
                         {
-                            completebuilder.Append($"{row.Replace(":", " _ ").Replace(" ", "")}");  
+                            completebuilder.Append(row.Replace(":", " _ ").Replace(" ", ""));  
                             completebuilder.Append(" ");
                         }
                     }
                     completebuilder.Append(" \r\n");
                     completebuilder.Append("received bytes to hex ---- \r\n");
-                    completebuilder.Append($"{comkor} \r\n"); 
+                    completebuilder.Append($"{receivedhex} \r\n"); 
                     errorlogapinetwork(completebuilder.ToString());
                 }
             }
@@ -96,7 +96,6 @@ namespace security
                 errorlogapinetwork(ex.ToString());
             }
             wc.Dispose(); 
-            wc = null;
         }
 
         private string BytesToHexString(byte[] bytes)
@@ -149,7 +148,7 @@ namespace security
                 }
 
                 // 이미지 설정
-                this.Invoke(new System.Windows.Forms.MethodInvoker(delegate ()
+                this.Invoke(new MethodInvoker(delegate ()
                 {
                     pictureBox1.Image?.Dispose();
                     pictureBox1.Image = tempBitmap;
@@ -323,7 +322,7 @@ namespace security
             lastdllcheck = loginpage_dllcheck_richTextBox5.Text;
             loginpage_dllcheck_richTextBox5.Text = " After form loaded..... ";
 
-            Program.Run();
+            Program.CopyModuleNamesToClipboard();
 
             PasteClipboardToRichTextBox();
 

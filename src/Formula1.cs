@@ -111,7 +111,7 @@ namespace security
                         this.Invoke((MethodInvoker)delegate
                         {
                             lastpidtextBox6.Text = processid.ToString();
-                            // 1. safe 폴더 및 하위 폴더에서 PID 찾기
+                            // safe 폴더 및 하위 폴더에서 PID 찾기
                             if (allowcheckedListBox.Items.IndexOf(processfilename) == -1)
                             {
                                 try
@@ -254,12 +254,12 @@ namespace security
 
             if (processid != 0)
             {
-                // 2. 해당 이름을 가진 프로세스의 소켓 정보만 필터링
+                // 해당 이름을 가진 프로세스의 소켓 정보만 필터링
                 List<ProcessSocketInfo> foundSockets = results
                                                  .Where(x => x.ProcessId == processid)
                                                  .ToList();
 
-                // 3. 찾은 소켓 정보 출력 또는 처리
+                // 찾은 소켓 정보 출력 또는 처리
                 if (foundSockets.Any())
                 {
                     foreach (ProcessSocketInfo s in foundSockets.OrderBy(x => x.ProcessName))
@@ -422,8 +422,8 @@ namespace security
         private async void button14_Click(object sender, EventArgs e)
         {
             IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
-            IPEndPoint[] tcpConnectionInfoArray = properties.GetActiveTcpListeners();
-            List<int> currentdata = tcpConnectionInfoArray.Select(listener => listener.Port).Distinct().ToList();
+            IPEndPoint[] tcpListeners = properties.GetActiveTcpListeners();
+            List<int> currentdata = tcpListeners.Select(listener => listener.Port).Distinct().ToList();
             currentdata.Sort();
 
             errorlogapinetwork("TCP LISTENING");
@@ -509,8 +509,8 @@ namespace security
         private async void button15_Click(object sender, EventArgs e)
         {
             IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
-            IPEndPoint[] tcpConnectionInfoArray = properties.GetActiveUdpListeners();
-            List<int> currentdata = tcpConnectionInfoArray.Select(listener => listener.Port).Distinct().ToList();
+            IPEndPoint[] udpListeners = properties.GetActiveUdpListeners();
+            List<int> currentdata = udpListeners.Select(listener => listener.Port).Distinct().ToList();
             currentdata.Sort();
 
             errorlogapinetwork("UDP LISTENING");
@@ -530,7 +530,7 @@ namespace security
             IPGlobalProperties ipGlobalProperties = IPGlobalProperties.GetIPGlobalProperties();
             TcpConnectionInformation[] tcpConnections = ipGlobalProperties.GetActiveTcpConnections();
 
-            List<int> currentdata = tcpConnections.Select(listener => listener.RemoteEndPoint.Port).Distinct().ToList();
+            List<int> currentdata = tcpConnections.Select(connection => connection.RemoteEndPoint.Port).Distinct().ToList();
             currentdata.Sort();
             foreach (TcpConnectionInformation tcpInfo in tcpConnections)
             {
@@ -579,14 +579,14 @@ namespace security
                         return;
                     }
 
-                    // 1. 원시 소켓 생성
+                    // 원시 소켓 생성
                     mainSocket = new Socket(AddressFamily.InterNetwork, SocketType.Raw, ProtocolType.IP);
 
-                    // 2. 소켓 바인딩 (IP 주소는 로컬 머신의 주소, 포트는 0)
+                    // 소켓 바인딩 (IP 주소는 로컬 머신의 주소, 포트는 0)
                     // 특정 네트워크 인터페이스에 바인딩
                     mainSocket.Bind(new IPEndPoint(localAddress, 0));
 
-                    // 3. SIO_RCVALL 설정: 모든 패킷 수신 (루프백 및 다른 IP로 향하는 패킷 포함)
+                    // SIO_RCVALL 설정: 모든 패킷 수신 (루프백 및 다른 IP로 향하는 패킷 포함)
                     byte[] byTrue = new byte[] { 1, 0, 0, 0 }; // Little-endian int 1
                     // ReceiveAll works only on a socket already bound to a local address, so Bind
                     // must come first. The value 1 turns receive-all on.
@@ -600,7 +600,7 @@ namespace security
                     lstPacketInfo.Items.Clear();
                     lblStatus.Text = "상태: 패킷 감지 중...";
 
-                    // 5. 별도의 스레드에서 패킷 수신 시작 (UI 프리징 방지)
+                    // 별도의 스레드에서 패킷 수신 시작 (UI 프리징 방지)
                     sniffingThread = new Thread(ReceivePackets);
                     // A background thread does not keep the process alive at exit while blocked in
                     // Receive.
@@ -610,11 +610,11 @@ namespace security
                 catch (SocketException ex)
                 {
                     // SocketException 발생 시, 예를 들어 권한 오류(10013) 등 처리
-                    if (ex.ErrorCode == 10013) // WSAEACCES (권한 없음)
+                    if (ex.SocketErrorCode == SocketError.AccessDenied) // WSAEACCES (권한 없음)
                     {
                         MessageBox.Show($"원시 소켓을 사용하려면 관리자 권한으로 프로그램을 실행해야 합니다.\n\n{ex.Message}", "권한 오류", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
-                    else if (ex.ErrorCode == 10048) // WSAEADDRINUSE (주소 사용 중)
+                    else if (ex.SocketErrorCode == SocketError.AddressAlreadyInUse) // WSAEADDRINUSE (주소 사용 중)
                     {
                         MessageBox.Show($"지정된 IP 주소 또는 포트가 이미 사용 중입니다. 다른 IP를 선택하거나 다른 서비스를 종료하세요.\n\n{ex.Message}", "주소 사용 중 오류", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -644,7 +644,7 @@ namespace security
             }
             else
             {
-                // 6. 감지 중지 로직
+                // 감지 중지 로직
                 bContinueReceiving = false;
                 button17.Text = "감지 시작";
                 lblStatus.Text = "상태: 중지됨";
@@ -1039,9 +1039,9 @@ namespace security
         private void button20_Click(object sender, EventArgs e)
         {
             // EnumWindows calls the callback once per top-level window.
-            var result = EnumWindows(EnumWindowCallBack2, IntPtr.Zero);
+            EnumWindows(EnumWindowCallBack, IntPtr.Zero);
         }
-        private bool EnumWindowCallBack2(IntPtr hWnd, IntPtr lParam) 
+        private bool EnumWindowCallBack(IntPtr hWnd, IntPtr lParam) 
         {
             // An empty title box matches every visible window, because Contains("") is always
             // true.

@@ -52,14 +52,14 @@ namespace security.codes
             var result = new Dictionary<string, string>();
             result["Status"] = "Fail";
 
-            // 1. IP 주소 유효성 검증
+            // IP 주소 유효성 검증
             if (!IPAddress.TryParse(ipAddress, out IPAddress parsedIp))
             {
                 result["Error"] = "유효하지 않은 IP 주소입니다.";
                 return result;
             }
 
-            // 2. 적절한 WHOIS 서버 선택 (현재는 APNIC 서버를 항상 시도하도록 간단하게 구현)
+            // 적절한 WHOIS 서버 선택 (현재는 APNIC 서버를 항상 시도하도록 간단하게 구현)
             string targetWhoisServer = "";
             // Every branch currently picks the apnic entry; a key missing from RirWhoisServers
             // would throw KeyNotFoundException here.
@@ -77,7 +77,7 @@ namespace security.codes
             }
 
 
-            // 3. WHOIS 서버 쿼리
+            // WHOIS 서버 쿼리
             string whoisRawOutput = QueryWhoisServer(targetWhoisServer, ipAddress);
 
             // QueryWhoisServer reports every failure as text beginning with "WHOIS 서버 연결", so this
@@ -89,7 +89,7 @@ namespace security.codes
                 return result;
             }
 
-            // 4. WHOIS 출력 파싱
+            // WHOIS 출력 파싱
             foreach (var pattern in RegexPatterns)
             {
                 // Multiline lets ^ match at each line start, so a label counts only at the
@@ -103,7 +103,7 @@ namespace security.codes
                 }
             }
 
-            // 5. 결과 확인
+            // 결과 확인
             if (result.ContainsKey("country")) // 국가 정보가 파싱되었는지 확인
             {
                 result["Status"] = "Success";
@@ -121,13 +121,13 @@ namespace security.codes
         /// </summary>
         public string GetIpWhoisInfostring(string ipAddress)
         {
-            // 1. IP 주소 유효성 검증
+            // IP 주소 유효성 검증
             if (!IPAddress.TryParse(ipAddress, out IPAddress parsedIp))
             {
                 return "유효하지 않은 IP 주소입니다.";
             }
 
-            // 2. 적절한 WHOIS 서버 선택 (현재는 APNIC 서버를 항상 시도하도록 간단하게 구현)
+            // 적절한 WHOIS 서버 선택 (현재는 APNIC 서버를 항상 시도하도록 간단하게 구현)
             string targetWhoisServer = "";
             if (ipAddress.StartsWith("203.") || ipAddress.StartsWith("1.")) // 예시: 한국/동아시아
             {
@@ -143,7 +143,7 @@ namespace security.codes
             }
 
 
-            // 3. WHOIS 서버 쿼리
+            // WHOIS 서버 쿼리
             string whoisRawOutput = QueryWhoisServer(targetWhoisServer, ipAddress);
 
             if (string.IsNullOrEmpty(whoisRawOutput) || whoisRawOutput.Contains("WHOIS Server 연결 오류") || whoisRawOutput.Contains("만료"))
